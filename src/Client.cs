@@ -92,6 +92,7 @@ public class Client : NetworkManager
 		UIManager.instance.startGame ();
 		var userFull = netMsg.ReadMessage<UserFull>();
 		User.me.uf = userFull;
+		User.me.selectedCity = userFull.city;
 		User.me.researchtime = DateTime.UtcNow.AddSeconds (User.me.uf.remainingsecond);
 		setResearch ();
 	}

@@ -75,3 +75,112 @@ public class WarPool{
             RemoveFromPool(pool_active[0]);
     }
 }
+
+/// <summary>
+/// Replays a battle: places each side's soldiers into its area's lines, then shows one turn's counts a second.
+/// </summary>
+public class WarWindow : MonoBehaviour
+{
+    public WarArea saldiran;
+    public WarArea savunan;
+    public StatInfo saldiranStat;
+    public StatInfo savunanStat;
+    public Text TxtTur;
+    public GameObject yedekPrefab;
+
+    WarPool yedekPool;
+    string[] saldiranTurlar = new string[0];
+    string[] savunanTurlar = new string[0];
+    int tur, turSayisi;
+
+    void Start()
+    {
+        InvokeRepeating("SonrakiTur", 1f, 1f);
+    }
+
+    /// <summary>
+    /// Each side holds its turns split by '#', each turn "id:n|id:n".
+    /// </summary>
+    public void CalculateAndSimulate(string attacker, string defender, int turn)
+    {
+        gameObject.SetActive(true);
+        saldiranTurlar = attacker.Split('#');
+        savunanTurlar = defender.Split('#');
+        turSayisi = turn;
+        tur = 0;
+        if (yedekPool == null)
+            yedekPool = new WarPool(yedekPrefab);
+        yedekPool.RemoveAll();
+        Yerlestir(saldiran, saldiranTurlar[0]);
+        Yerlestir(savunan, savunanTurlar[0]);
+        Goster();
+    }
+
+    void SonrakiTur()
+    {
+        if (tur < turSayisi - 1)
+        {
+            tur++;
+            Goster();
+        }
+    }
+
+    void Goster()
+    {
+        Say(saldiranStat, saldiranTurlar[tur]);
+        Say(savunanStat, savunanTurlar[tur]);
+        TxtTur.text = Lang.l("tur") + " " + (tur + 1);
+    }
+
+    static void Say(StatInfo stat, string askerler)
+    {
+        string metin = string.Empty;
+        int toplam = 0;
+        foreach (string asker in askerler.Split(new[] { '|' }, System.StringSplitOptions.RemoveEmptyEntries))
+        {
+            string[] k = asker.Split(':');
+            metin += Lang.l("bn" + k[0]) + " " + k[1] + " ";
+            toplam += int.Parse(k[1]);
+        }
+        stat.texts[0].text = metin.Trim();
+        stat.texts[1].text = toplam.ToString();
+    }
+
+    /// <summary>
+    /// A soldier type takes the slot of its index in the types of the first line that lists it; the
+    /// others go to the reserve.
+    /// </summary>
+    void Yerlestir(WarArea area, string askerler)
+    {
+        area.soldierLocFront.Clear();
+        area.soldierLocRange.Clear();
+        area.soldierLocBack.Clear();
+        foreach (Image[] line in new[] { area.front, area.range, area.back, area.side })
+            foreach (Image slot in line)
+                slot.gameObject.SetActive(false);
+        foreach (string asker in askerler.Split(new[] { '|' }, System.StringSplitOptions.RemoveEmptyEntries))
+        {
+            int id = int.Parse(asker.Split(':')[0]);
+            Sprite img = UIManager.instance.Soldier_Images[System.Math.Min(id - 100, 15)];
+            if (!Koy(area.front, area.frontTypes, area.soldierLocFront, id, img) && !Koy(area.range, area.rangeTypes, area.soldierLocRange, id, img)
+                && !Koy(area.back, area.backTypes, area.soldierLocBack, id, img) && !Koy(area.side, area.sideTypes, null, id, img))
+            {
+                GameObject yedek = yedekPool.GetFromPool();
+                yedek.transform.SetParent(area.reserve);
+                yedek.GetComponent<Image>().sprite = img;
+            }
+        }
+    }
+
+    static bool Koy(Image[] line, I.Soldiers[] types, Dictionary<int, int> loc, int id, Sprite img)
+    {
+        int slot = System.Array.IndexOf(types, (I.Soldiers)id);
+        if (slot < 0)
+            return false;
+        line[slot].gameObject.SetActive(true);
+        line[slot].sprite = img;
+        if (loc != null)
+            loc[id] = slot;
+        return true;
+    }
+}

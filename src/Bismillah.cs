@@ -1,0 +1,4 @@
+public class Bismillah
+{
+	public static bool first;
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class UIResources : MonoBehaviour
+{
+	public Text et;
+	public Text odun;
+	public Text altin;
+}

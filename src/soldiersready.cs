@@ -1,0 +1,4 @@
+public class soldiersready
+{
+	public static I.Buildings tip = I.Buildings.barrack;
+}

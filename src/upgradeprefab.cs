@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace RalvaVel
+{
+	public class upgradeprefab : MonoBehaviour
+	{
+	}
+}
