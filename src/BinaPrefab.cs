@@ -68,7 +68,7 @@ public class BinaPrefab : MonoBehaviour
 			// Kept for the sub-menu actions, which run after this slot loses focus.
 			sontip = Tip;
 			UIManager.instance._altmenu.TxtBaslik.text = Lang.l ("bn" + sontip);
-			UIManager.instance._altmenu.TxtSeviye.text = Lang.l ("bn" + sontip);
+			UIManager.instance._altmenu.TxtSeviye.text = City.cities [User.me.selectedCity].cf.lev [sontip] + ". Seviye";
 			UIManager.instance._altmenu.gameObject.SetActive (true);
 			UIManager.instance._altmenu.arastir.SetActive (false);
 			UIManager.instance._altmenu.birlik.SetActive (false);

@@ -64,7 +64,10 @@ public static class Player
 		ui.city = camera.gameObject;
 		ui.mapgo = maps.gameObject;
 		foreach (GameObject slot in ui.Building_Slots) {
-			var g = ((BinaPrefab)Build (slot, typeof (BinaPrefab))).GelisimGrup;
+			var b = (BinaPrefab)Build (slot, typeof (BinaPrefab));
+			b.TxtSeviye.transform.SetParent (b.seviye.transform);
+			foreach (GameObject icon in new[] { b.food, b.wood, b.gold }) icon.transform.SetParent (b.producted.transform);
+			var g = b.GelisimGrup;
 			var sayac = g.gameObject.AddComponent<Sayac> ();
 			sayac.TxtSure = g.TxtSure;
 			sayac.ProgressBar = g.ProgressBar;
