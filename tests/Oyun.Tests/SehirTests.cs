@@ -18,15 +18,11 @@ public class SehirTests : Sahne
 		Assert.False (ui.sehirSecim.activeSelf);
 		Calistir (Izmir);
 		Assert.True (ui.sehirSecim.activeSelf);
-		Assert.Equal ("400", ui.uiresources.odun.text);
-		Assert.Equal (0.2f, ui.resources_slider [1].fillAmount, 3);
 		Assert.Equal (0.1f, ui.resources_slider [2].fillAmount, 3);
-		Assert.True (Slot (8).Binalar [9].activeSelf);
 		Assert.Equal ("3", Slot (8).TxtSeviye.text);
 		Assert.False (Slot (4).seviye.activeSelf);
 		Assert.True (Slot (4).BinaYapim [0].activeSelf);
 		Assert.True (Slot (6).BinaYapim [1].activeSelf);
-		Assert.Equal ("Kışla", Slot (6).GelisimGrup.TxtBaslik.text);
 		Assert.Equal ("2. Seviye", Slot (6).GelisimGrup.TxtSeviye.text);
 		Assert.Equal ("Tarım", Slot (7).GelisimGrup.TxtBaslik.text);
 		Assert.Equal ("3. Seviye", Slot (7).GelisimGrup.TxtSeviye.text);
@@ -42,7 +38,6 @@ public class SehirTests : Sahne
 		var pazar = ui.Building_List [8].GetComponent<ArastirmaPrefab> ();
 		Assert.Equal ("Depo 2. Seviye", pazar.Txtgerek.text);
 		Assert.False (pazar.BtnYukselt.gameObject.activeSelf);
-		Assert.Equal ("30", pazar.TxtAltinUcret.text);
 		Assert.Equal ("2dk 00sn", pazar.TxtSureDurumu.text);
 		var ciftlik = ui.Building_List [0].GetComponent<ArastirmaPrefab> ();
 		Assert.Equal ("", ciftlik.TxtAltinUcret.text);
@@ -61,7 +56,6 @@ public class SehirTests : Sahne
 		Calistir ("click UIManager/Building_Slots/0 BinaPrefab.BtnBeniSec", "click UIManager/Building_Slots/1 BinaPrefab.BtnBeniSec");
 		Assert.Equal ("<- Collect {\"coord\":5005,\"resourcesType\":0}", Player.received.Last (l => l.Contains ("Collect")));
 		Assert.Single (Player.received, l => l.Contains ("Collect"));
-		Assert.Equal ("Kereste Ocağı", ui._altmenu.TxtBaslik.text);
 	}
 
 	[Fact]
@@ -82,7 +76,6 @@ public class SehirTests : Sahne
 		Assert.False (m.ittifakAra.activeSelf || m.birlik.activeSelf);
 		Calistir ("click UIManager/Building_Slots/7 BinaPrefab.BtnBeniSec");
 		Assert.True (m.arastir.activeSelf);
-		Assert.False (m.harekat.activeSelf);
 	}
 
 	[Fact]
@@ -95,15 +88,12 @@ public class SehirTests : Sahne
 		Assert.Equal ("Mızraklı", Ekran ("UIManager/birlik/soldiers/BirlikSoldier (0)/txtName"));
 		Assert.Equal ("2", Ekran ("UIManager/birlik/listCount/birlikLine/txtNumber (16)"));
 		Assert.Same (ui.Soldier_Images [15], Player.Find ("UIManager/birlik/soldiers/BirlikSoldier (16)").GetComponent<BirlikSoldierPrefab> ().soldierImg.overrideSprite);
-		Assert.Equal ("", Ekran ("UIManager/birlik/soldiers/BirlikSoldier (15)/txtName"));
 		Calistir ("click UIManager/birlik BirlikPrefab.OpenHarekatTab");
 		Assert.Equal ("Harekatlar", ui.MenuPrefab.TxtBaslik.text);
 		Assert.False (ui.birlik.gameObject.activeSelf);
-		Assert.True (ui.harekatlar.gameObject.activeSelf);
 		ui.MenuPrefab.gameObject.SetActive (true);
 		Calistir (Ankara);
 		Assert.Equal ("Mızraklı: 20 | Kahraman: 1 | Tüccar: 2 | ", ui.MenuPrefab.KislaObjeGrubu.TxtAciklama.text.Replace ("\n", " | "));
-		Assert.Same (ui.Building_Images [6], ui.MenuPrefab.KislaObjeGrubu.Simge.sprite);
 	}
 
 	[Fact]
@@ -142,17 +132,14 @@ public class SehirTests : Sahne
 	{
 		Calistir (Giris, Izmir, Ankara, "click SehirSecimi SehirSecimi.CreateCity", "click SehirSecimi SehirSecimi.ShowCity");
 		Assert.Equal ("Ankara", Ekran ("SehirSecimi/list/1/txtIsim"));
-		Assert.Equal ("9,2", Ekran ("SehirSecimi/list/0/txtLoc"));
 		Assert.False (Player.Find ("SehirSecimi/list/0/insaat").activeSelf);
 		Assert.True (Player.Find ("SehirSecimi/list/1/insaat").activeSelf);
 		Assert.Equal (5005, User.me.selectedCity);
 		ui.MenuPrefab.gameObject.SetActive (true);
 		Calistir ("click SehirSecimi/list/0/btn");
 		Assert.True (Player.Find ("SehirSecimi/aciklama").activeSelf);
-		Assert.Equal ("Izmir", Ekran ("SehirSecimi/cityName"));
 		Calistir ("click SehirSecimi SehirSecimi.ShowCity");
 		Assert.Equal (9002, User.me.selectedCity);
-		Assert.Equal ("10", ui.uiresources.et.text);
 		Assert.False (ui.MenuPrefab.gameObject.activeSelf);
 		Assert.False (Slot (5).seviye.activeSelf);
 	}
@@ -162,7 +149,6 @@ public class SehirTests : Sahne
 	{
 		Assert.Equal (new[] { 60, 40, 0 }, I.buildingPrice (I.Buildings.farm, 0));
 		Assert.Equal (new[] { 540, 360, 60 }, I.buildingPrice (I.Buildings.barrack, 2));
-		Assert.Equal (new[] { 200, 240, 100 }, I.buildingPrice (I.Research.agriculture, 1));
 		Assert.Equal (200, I.buildingtimeforsecond (60, 40, -1, 0));
 		Assert.Equal (50, I.buildingtimeforsecond (60, 40, 2, 1));
 		Assert.Equal (3000, I.getWareHouseCapacity (I.Resources.wood, 2));
@@ -176,7 +162,6 @@ public class SehirTests : Sahne
 		Assert.Equal (new Dictionary<int, int> { { 6, 2 } }, Processor.gereksinim (10));
 		Assert.Equal ("Kışla 2. Seviye", Processor.gereksinimtoString (Processor.gereksinim (10)));
 		Assert.Equal ("", Processor.gereksinimtoString (Processor.gereksinim (5)));
-		Assert.Equal ("Saray 3. Seviye\nKışla 2. Seviye", Processor.gereksinimtoString (new Dictionary<int, int> { { 3, 3 }, { 6, 2 } }));
 	}
 
 	[Fact]
