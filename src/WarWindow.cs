@@ -99,7 +99,8 @@ public class WarWindow : MonoBehaviour
     }
 
     /// <summary>
-    /// Each side holds its turns split by '#', each turn "id:n|id:n".
+    /// Each side holds its turns split by '#', each turn "id:n|id:n" with the soldier type less 100 as id,
+    /// as in ArmyFull.
     /// </summary>
     public void CalculateAndSimulate(string attacker, string defender, int turn)
     {
@@ -139,7 +140,7 @@ public class WarWindow : MonoBehaviour
         foreach (string asker in askerler.Split(new[] { '|' }, System.StringSplitOptions.RemoveEmptyEntries))
         {
             string[] k = asker.Split(':');
-            metin += Lang.l("bn" + k[0]) + " " + k[1] + " ";
+            metin += Lang.l("bn" + (100 + int.Parse(k[0]))) + " " + k[1] + " ";
             toplam += int.Parse(k[1]);
         }
         stat.texts[0].text = metin.Trim();
@@ -161,7 +162,7 @@ public class WarWindow : MonoBehaviour
         foreach (string asker in askerler.Split(new[] { '|' }, System.StringSplitOptions.RemoveEmptyEntries))
         {
             int id = int.Parse(asker.Split(':')[0]);
-            Sprite img = UIManager.instance.Soldier_Images[System.Math.Min(id - 100, 15)];
+            Sprite img = UIManager.instance.Soldier_Images[System.Math.Min(id, 15)];
             if (!Koy(area.front, area.frontTypes, area.soldierLocFront, id, img) && !Koy(area.range, area.rangeTypes, area.soldierLocRange, id, img)
                 && !Koy(area.back, area.backTypes, area.soldierLocBack, id, img) && !Koy(area.side, area.sideTypes, null, id, img))
             {
@@ -174,7 +175,7 @@ public class WarWindow : MonoBehaviour
 
     static bool Koy(Image[] line, I.Soldiers[] types, Dictionary<int, int> loc, int id, Sprite img)
     {
-        int slot = System.Array.IndexOf(types, (I.Soldiers)id);
+        int slot = System.Array.IndexOf(types, (I.Soldiers)(id + 100));
         if (slot < 0)
             return false;
         line[slot].gameObject.SetActive(true);
