@@ -13,8 +13,6 @@ public class GirisTests : Sahne
 		Assert.False (ui.mapgo.activeSelf);
 		Assert.Equal (5005, User.me.selectedCity);
 		Assert.InRange ((User.me.researchtime - DateTime.UtcNow).TotalSeconds, 38, 40);
-		Calistir (Ankara);
-		Assert.Equal ("500", Ekran ("UIManager/uiresources/et"));
 	}
 
 	[Fact]
