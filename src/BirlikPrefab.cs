@@ -66,6 +66,11 @@ public class BirlikPrefab : MonoBehaviour
 				TxtNumber.gameObject.SetActive(true);
 
             }
+			else if (tt != 115)
+			{
+				soldiers.Find("BirlikSoldier ("+(tt - 100)+")").gameObject.SetActive(false);
+				line.Find("txtNumber ("+(tt - 100)+")").gameObject.SetActive(false);
+			}
         }
 		// If the city has no soldiers, the nick row is hidden.
 		if (!cc) {

@@ -45,12 +45,11 @@ public class CameraHandler : MonoBehaviour
             BoundsZ[0] = 0;
             BoundsZ[1] = 0;
         }
-        else if(BoundsX[1] < 0)
+        if(BoundsX[1] < 0)
         {
             BoundsX[0] = 0;
             BoundsX[1] = 0;
         }
-        else
         {
             BoundsX[0] = -BoundsX[1];
             BoundsZ[0] = -BoundsZ[1];

@@ -99,7 +99,7 @@ public class Client : NetworkManager
 	public static object lo = new object();
 	void supportHashf(NetworkMessage netMsg) {
 		supportHash ps = netMsg.ReadMessage<supportHash>();
-		string targetString = "http://www.support-site.example/destek/ticket.php?eden="+User.me.uf.uid+"&did="+SystemInfo.deviceUniqueIdentifier+"&hash="+ps.hash;
+		string targetString = "https://www.support-site.example/destek/ticket.php?eden="+User.me.uf.uid+"&did="+SystemInfo.deviceUniqueIdentifier+"&hash="+ps.hash;
 		#if UNITY_ANDROID
 		Application.OpenURL(targetString);
 		#else

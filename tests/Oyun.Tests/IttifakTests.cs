@@ -60,7 +60,7 @@ public class IttifakTests : Sahne
 	public void SupportTicketOpensTheAddress ()
 	{
 		Calistir ("supportHash {\"hash\":\"abc\"}");
-		Assert.Contains ("OpenURL http://www.support-site.example/destek/ticket.php?eden=7&did=cihaz-1&hash=abc", cikti.ToString ());
+		Assert.Contains ("OpenURL https://www.support-site.example/destek/ticket.php?eden=7&did=cihaz-1&hash=abc", cikti.ToString ());
 	}
 
 	[Fact]

@@ -94,6 +94,9 @@ public class SehirTests : Sahne
 		ui.MenuPrefab.gameObject.SetActive (true);
 		Calistir (Ankara);
 		Assert.Equal ("Mızraklı: 20 | Kahraman: 1 | Tüccar: 2 | ", ui.MenuPrefab.KislaObjeGrubu.TxtAciklama.text.Replace ("\n", " | "));
+		Calistir ("ArmyFull {\"armystring\":\"7;0;5005;5005;0;0:20\"}", "click UIManager/birlik BirlikPrefab.OpenBirlik");
+		Assert.False (Player.Find ("UIManager/birlik/soldiers/BirlikSoldier (16)").activeSelf);
+		Assert.False (Player.Find ("UIManager/birlik/listCount/birlikLine/txtNumber (16)").activeSelf);
 	}
 
 	[Fact]
@@ -125,6 +128,9 @@ public class SehirTests : Sahne
 		Assert.Equal (10, ui.city.GetComponent<CameraHandler> ().cam.fieldOfView);
 		Calistir ("scroll -100");
 		Assert.Equal (85, ui.city.GetComponent<CameraHandler> ().cam.fieldOfView);
+		ui.city.GetComponent<CameraHandler> ().background.sizeDelta = new Vector2 (2400, 600);
+		Calistir ("click UIManager/_chat Chat.ackapa", "drag 100000 0 0 0");
+		Assert.Equal ((-560f, 0f), (view.anchoredPosition.x, view.anchoredPosition.y));
 	}
 
 	[Fact]
