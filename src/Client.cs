@@ -227,9 +227,9 @@ public class Client : NetworkManager
 		UIManager.instance.uiresources.odun.text = City.cities [cord].cf.warehouseResources [1].ToString();
 		UIManager.instance.uiresources.altin.text = City.cities [cord].cf.warehouseResources [2].ToString();
 
-		UIManager.instance.resources_slider [0].fillAmount = (float)City.cities [cord].cf.warehouseResources [0] / (float)I.getWareHouseCapacity (I.Resources.food, City.cities [cord].cf.lev [5]); 
-		UIManager.instance.resources_slider [1].fillAmount = (float)City.cities [cord].cf.warehouseResources [1] / (float)I.getWareHouseCapacity (I.Resources.wood, City.cities [cord].cf.lev [5]); 
-		UIManager.instance.resources_slider [2].fillAmount = (float)City.cities [cord].cf.warehouseResources [2] / (float)I.getWareHouseCapacity (I.Resources.gold, City.cities [cord].cf.lev [5]); 
+		UIManager.instance.resources_slider [0].fillAmount = (float)City.cities [cord].cf.warehouseResources [0] / I.getWareHouseCapacity (I.Resources.food, City.cities [cord].cf.lev [5]); 
+		UIManager.instance.resources_slider [1].fillAmount = (float)City.cities [cord].cf.warehouseResources [1] / I.getWareHouseCapacity (I.Resources.wood, City.cities [cord].cf.lev [5]); 
+		UIManager.instance.resources_slider [2].fillAmount = (float)City.cities [cord].cf.warehouseResources [2] / I.getWareHouseCapacity (I.Resources.gold, City.cities [cord].cf.lev [5]); 
 		UIManager.instance.productControl ();
 		for (int i = 0; i <UIManager.instance.Building_Slots.Length; i++) {
 			var b = UIManager.instance.Building_Slots [i].GetComponent<BinaPrefab> ();
@@ -258,8 +258,7 @@ public class Client : NetworkManager
 					b.GelisimGrup.TxtSeviye.text = (1 + City.cities [cord].cf.lev [i]).ToString () + ". Seviye";
 					b.GelisimGrup.gameObject.GetComponent<Sayac>().Sure = (float)dtf.TotalSeconds;
 					int[] cost = I.buildingPrice((I.Buildings)i,City.cities [cord].cf.lev [i]);
-					long maxx = I.buildingtimeforsecond (cost[0], cost[1], City.cities [cord].cf.lev [3], User.me.uf.research[0]);
-					b.GelisimGrup.gameObject.GetComponent<Sayac>().MaksimumSure = maxx;
+					b.GelisimGrup.gameObject.GetComponent<Sayac>().MaksimumSure = I.buildingtimeforsecond (cost[0], cost[1], City.cities [cord].cf.lev [3], User.me.uf.research[0]);
 					b.GelisimGrup.gameObject.SetActive (true);
  				}
 			}
