@@ -114,8 +114,8 @@ public class BinaPrefab : MonoBehaviour
 			// the building id.
 			arastirmaprv.name = i.ToString ();
 			i++;
-			int dd = int.Parse (arastirmaprv.name);
-			arastirmaprv.Txtgerek.text = Processor.gereksinimtoString (Processor.gereksinim (dd));
+			int bina = int.Parse (arastirmaprv.name);
+			arastirmaprv.Txtgerek.text = Processor.gereksinimtoString (Processor.gereksinim (bina));
 			// A non-empty requirements text means the requirements are unmet, so the upgrade
 			// button is hidden.
 			if (arastirmaprv.Txtgerek.text != string.Empty) {
@@ -123,11 +123,11 @@ public class BinaPrefab : MonoBehaviour
 			} else {
 				arastirmaprv.BtnYukselt.gameObject.SetActive (true);
 			}
-			arastirmaprv.TxtBaslik.text = Lang.l ("bn" + dd);
-			arastirmaprv.TxtAciklama.text = Lang.l ("bs" + dd);
+			arastirmaprv.TxtBaslik.text = Lang.l ("bn" + bina);
+			arastirmaprv.TxtAciklama.text = Lang.l ("bs" + bina);
 			arastirmaprv.Simge.preserveAspect = true;
-			arastirmaprv.Simge.sprite = UIManager.instance.Building_Images [dd];
-			int[] fiyatlar = I.buildingPrice ((I.Buildings)dd, 0);
+			arastirmaprv.Simge.sprite = UIManager.instance.Building_Images [bina];
+			int[] fiyatlar = I.buildingPrice ((I.Buildings)bina, 0);
 			arastirmaprv.TxtEtUcret.text = fiyatlar [0].ToString ();
 			arastirmaprv.TxtTahtaUcret.text = fiyatlar [1].ToString ();
 			// A gold price of 0 clears the amount and hides the gold icon.
@@ -143,23 +143,23 @@ public class BinaPrefab : MonoBehaviour
 
 		}
 
-		foreach (GameObject itemm in UIManager.instance.Building_List) {
-			itemm.SetActive (false);
+		foreach (GameObject item in UIManager.instance.Building_List) {
+			item.SetActive (false);
 		}
 		// The slot's own name chooses the candidates: slots 0-2 offer buildings 0, 1 and 2; slots
 		// 3 and 4 offer only themselves; any other slot offers 6, 7, 5, 8, 9 and 10.
-		int tip = int.Parse (name);
+		int slot = int.Parse (name);
 		List<int> Buildings;
 
 
 		Buildings = new List<int>{ 6, 7, 5, 8, 9,10};
-		if (tip == 3) {
+		if (slot == 3) {
 			Buildings = new List<int>{ 3};
 		}
-		if (tip == 4) {
+		if (slot == 4) {
 			Buildings = new List<int>{ 4};
 		}
-		if (tip >= 0 && tip < 3) {
+		if (slot >= 0 && slot < 3) {
 			Buildings = new List<int>{ 0, 1, 2 };
 		}
 

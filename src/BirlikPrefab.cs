@@ -42,38 +42,38 @@ public class BirlikPrefab : MonoBehaviour
 
 		line.SetParent (listCount);
 		line.localScale = Vector3.one;
-		bool cc = false;
+		bool askerVar = false;
         foreach (I.Soldiers item in System.Enum.GetValues(typeof(I.Soldiers)))
-        { int tt = (int)item;
+        { int tip = (int)item;
             // Soldier enum values start at 100, so the value minus 100 gives the city array index
             // and the child object number, e.g. 103 -> 3.
-            int i = City.cities[User.me.selectedCity].soldiers[tt - 100];
+            int sayi = City.cities[User.me.selectedCity].soldiers[tip - 100];
 			// 115 is always skipped; other types are listed only when the count is non-zero.
-			if (tt !=115 && i != 0)
+			if (tip !=115 && sayi != 0)
             {
-				cc = true;
-				BirlikSoldierPrefab soldierObj = soldiers.Find("BirlikSoldier ("+(tt - 100)+")").GetComponent<BirlikSoldierPrefab>();
+				askerVar = true;
+				BirlikSoldierPrefab soldierObj = soldiers.Find("BirlikSoldier ("+(tip - 100)+")").GetComponent<BirlikSoldierPrefab>();
 				soldierObj.gameObject.SetActive(true);
-				soldierObj.txtName.text = Lang.l("bn"+tt);
+				soldierObj.txtName.text = Lang.l("bn"+tip);
 				// 116 takes image index 115 because 115 is skipped.
-				if(tt == 116)
-				soldierObj.soldierImg.overrideSprite = UIManager.instance.Soldier_Images[tt-101];
+				if(tip == 116)
+				soldierObj.soldierImg.overrideSprite = UIManager.instance.Soldier_Images[tip-101];
 				else
-				soldierObj.soldierImg.overrideSprite = UIManager.instance.Soldier_Images[tt-100];
+				soldierObj.soldierImg.overrideSprite = UIManager.instance.Soldier_Images[tip-100];
 
-				Text TxtNumber = line.Find("txtNumber ("+(tt - 100)+")").GetComponent<Text>();
-				TxtNumber.text = i.ToString();
+				Text TxtNumber = line.Find("txtNumber ("+(tip - 100)+")").GetComponent<Text>();
+				TxtNumber.text = sayi.ToString();
 				TxtNumber.gameObject.SetActive(true);
 
             }
-			else if (tt != 115)
+			else if (tip != 115)
 			{
-				soldiers.Find("BirlikSoldier ("+(tt - 100)+")").gameObject.SetActive(false);
-				line.Find("txtNumber ("+(tt - 100)+")").gameObject.SetActive(false);
+				soldiers.Find("BirlikSoldier ("+(tip - 100)+")").gameObject.SetActive(false);
+				line.Find("txtNumber ("+(tip - 100)+")").gameObject.SetActive(false);
 			}
         }
 		// If the city has no soldiers, the nick row is hidden.
-		if (!cc) {
+		if (!askerVar) {
 			txtUid.gameObject.SetActive( false);
 		}
 	  }
