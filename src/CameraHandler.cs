@@ -14,7 +14,7 @@ public class CameraHandler : MonoBehaviour
     private static readonly float ZoomSpeedTouch = 0.1f;
     private static readonly float ZoomSpeedMouse = 5;
 	private static readonly float[]	BoundsX = new float[]{ 4.75f, -4.75f };
-    private static readonly float[] BoundsZ = new float[] { 3f, -3f };
+    private static readonly float[] BoundsY = new float[] { 3f, -3f };
     private static readonly float[] ZoomBounds = new float[] { 10f, 85f };
 
     private Vector3 lastPanPosition;
@@ -30,7 +30,7 @@ public class CameraHandler : MonoBehaviour
             Init();
             Vector3 pos = transform.position;
             pos.x = 0;
-            pos.y = BoundsZ[1];
+            pos.y = BoundsY[1];
             (transform as RectTransform).anchoredPosition = pos;
         }
        
@@ -39,11 +39,11 @@ public class CameraHandler : MonoBehaviour
     {
         float heightUI = cs.referenceResolution.x / Screen.width * Screen.height;
         BoundsX[1] = (background.sizeDelta.x - cs.referenceResolution.x) / 2;
-        BoundsZ[1] = (background.sizeDelta.y - heightUI) / 2;
-        if (BoundsZ[1] < 0)
+        BoundsY[1] = (background.sizeDelta.y - heightUI) / 2;
+        if (BoundsY[1] < 0)
         {
-            BoundsZ[0] = 0;
-            BoundsZ[1] = 0;
+            BoundsY[0] = 0;
+            BoundsY[1] = 0;
         }
         if(BoundsX[1] < 0)
         {
@@ -52,7 +52,7 @@ public class CameraHandler : MonoBehaviour
         }
         {
             BoundsX[0] = -BoundsX[1];
-            BoundsZ[0] = -BoundsZ[1];
+            BoundsY[0] = -BoundsY[1];
         }
     }
 
@@ -141,7 +141,7 @@ public class CameraHandler : MonoBehaviour
         Vector3 pos = transform.position; 
         
         pos.x = Mathf.Clamp((transform as RectTransform).anchoredPosition.x, BoundsX[0], BoundsX[1]);
-        pos.y = Mathf.Clamp((transform as RectTransform).anchoredPosition.y, BoundsZ[0], BoundsZ[1]);
+        pos.y = Mathf.Clamp((transform as RectTransform).anchoredPosition.y, BoundsY[0], BoundsY[1]);
 
         (transform as RectTransform).anchoredPosition=pos;
 

@@ -25,7 +25,7 @@ public class SehirSecimi : MonoBehaviour
     /// instantiating again.
     /// </summary>
     private List<SehirPrefab> pool = new List<SehirPrefab>();
-    private int selectedCity = -1;
+    private int selectedRow = -1;
 
     // Use this for initialization
     void Start()
@@ -125,7 +125,7 @@ public class SehirSecimi : MonoBehaviour
             aciklama.transform.localPosition = new Vector3(pool[id].transform.localPosition.x, 30);
             aciklama.anchoredPosition = new Vector2(aciklama.anchoredPosition.x, 30);
         }
-        selectedCity = id;
+        selectedRow = id;
         aciklama.gameObject.SetActive(true);
         cityName.text = pool[id].txtIsim.text;
         location.text = pool[id].txtLoc.text;
@@ -133,11 +133,11 @@ public class SehirSecimi : MonoBehaviour
     }
     public void ShowCity()
     {
-        // Does nothing until a row has been clicked, since selectedCity starts at -1.
-        if (selectedCity != -1)
+        // Does nothing until a row has been clicked, since selectedRow starts at -1.
+        if (selectedRow != -1)
         {
             UIManager.instance.MenuPrefab.close();
-            Client.showCity(pool[selectedCity].cityCoord);
+            Client.showCity(pool[selectedRow].cityCoord);
         }
     }
 }
