@@ -42,18 +42,14 @@ public class CameraHandler : MonoBehaviour
         BoundsY[1] = (background.sizeDelta.y - heightUI) / 2;
         if (BoundsY[1] < 0)
         {
-            BoundsY[0] = 0;
             BoundsY[1] = 0;
         }
         if(BoundsX[1] < 0)
         {
-            BoundsX[0] = 0;
             BoundsX[1] = 0;
         }
-        {
-            BoundsX[0] = -BoundsX[1];
-            BoundsY[0] = -BoundsY[1];
-        }
+        BoundsX[0] = -BoundsX[1];
+        BoundsY[0] = -BoundsY[1];
     }
 
     void Update()
